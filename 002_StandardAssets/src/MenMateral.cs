@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class MenMateral : MonoBehaviour
+{
+    public Material[] mats;
+
+    private Material[] matsNow;
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace StandardAssets
+{
+    public partial class LevelBarScript : MonoBehaviour
+    {
+        public GameObject mono, inner, outer;
+
+        void Start()
+        {
+            Init();
+        }
+        /// <summary>
+        /// Re-runs Init on every Inspector edit so the editor preview matches play mode.
+        /// </summary>
+        void OnValidate()
+        {
+            Init();
+        }
+    }
+}
