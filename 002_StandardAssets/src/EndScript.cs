@@ -19,6 +19,8 @@ public class EndScript : MonoBehaviour
 
     public EndFighter enemy;
 
+    public Chimney chimneyRb;
+
     /// <summary>
     /// Public flag, exposed for other scripts to read or set.
     /// </summary>

@@ -14,6 +14,7 @@ public class GameManager : MonoBehaviour
 		// Static lists are rebuilt here so a new GameManager starts from an empty level order.
 		GameManager.allLevel = new List<int>();
 		this.endLevel = new List<int>();
+		this.ResetValues();
 	}
 
 	private void Start()
@@ -128,6 +129,19 @@ public class GameManager : MonoBehaviour
 		GameManager.spawnOnce = false;
 	}
 
+	/// <summary>
+	/// The analytics SDK is not part of this build, so events only go to the log.
+	/// </summary>
+	public static void CustomEvent(string eventName)
+	{
+		Debug.Log("Event: " + eventName);
+	}
+
+	public bool IsTelbetor()
+	{
+		return this.isTelbetor;
+	}
+
 	public void SkipLevel()
 	{
 		// Works only in the editor.
@@ -153,6 +167,10 @@ public class GameManager : MonoBehaviour
 	public Health health;
 
 	public bool spawn;
+
+	public bool isVoodoo;
+
+	public bool isTelbetor;
 
 	private static bool spawnOnce;
 

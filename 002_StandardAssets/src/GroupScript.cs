@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 public class GroupScript : MonoBehaviour
@@ -15,6 +16,27 @@ public class GroupScript : MonoBehaviour
 		}
 	}
 
+	public void RemoveMemeber(StickmanScript s)
+	{
+		this.listAll.Remove(s);
+	}
+
+	/// <summary>
+	/// Counts one member down but leaves it in listAll.
+	/// </summary>
+	public void ReduceCountButDontRemove(PELRIRIA.CrowdMember member)
+	{
+		this.gpNo--;
+	}
+
 	[HideInInspector]
 	public StickmanScript[] stickmans;
+
+	public float fMax;
+
+	public List<StickmanScript> listAll = new List<StickmanScript>();
+
+	public int NumberOfTriggers;
+
+	public int gpNo;
 }

@@ -7,6 +7,7 @@ public class MeterPart : MonoBehaviour
 		this.id = id;
 		// Multiplier by index: 0→x1, 1→x3, 2→x5.
 		this.m = 1 + id * 2;
+		GameManager.allMeter.Add(this);
 	}
 
 	public void Trigger()

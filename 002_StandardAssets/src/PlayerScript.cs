@@ -192,6 +192,16 @@ public class PlayerScript : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// Knocks a member away: an impulse of (side, up, forward) and a spin about y.
+	/// </summary>
+	public void AddForceMemeber(PELRIRIA.CrowdMember member, float up, float side, float forward, float spin)
+	{
+		Rigidbody component = member.GetComponent<Rigidbody>();
+		component.AddForce(new Vector3(side, up, forward), ForceMode.Impulse);
+		component.angularVelocity = new Vector3(0f, spin, 0f);
+	}
+
 	private void CheckMove()
 	{
 		if (this.move)
@@ -239,4 +249,15 @@ public class PlayerScript : MonoBehaviour
 	public float maxZ;
 
 	private float speedNow;
+
+	public GroupScript cg;
+
+	public GameObject skin;
+
+	/// <summary>
+	/// Run speed of the crowd; members move by (f - 10) per second.
+	/// </summary>
+	public float f;
+
+	public GroupScript ssm => this.cg;
 }

@@ -13,4 +13,10 @@ public class ShowScript : MonoBehaviour
 	public void Refresh(string skinName)
 	{
 	}
+
+	public void ShowUp(string skinName)
+	{
+		gameObject.SetActive(true);
+		Refresh(skinName);
+	}
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using PELRIRIA;
 using UnityEngine;
 
@@ -36,9 +37,27 @@ public class StickmanScript : MonoBehaviour
 
 	private Quaternion startRot;
 
+	public enum State
+	{
+		Idle,
+		Run
+	}
+
+	[HideInInspector]
+	public State state;
+
+	/// <summary>
+	/// Run weight: 1 while the crowd moves, 0 when it stands.
+	/// </summary>
+	[HideInInspector]
+	public float porKlon;
+
+	public List<EnemyScript> enemyTable;
+
 	private void Awake()
 	{
 		tr = GetComponent<Transform>();
+		anim = GetComponentInChildren<Animator>();
 		startPos = tr.localPosition;
 		startRot = tr.localRotation;
 		// Starting catch radius; CheckPlayerDistance pulls it toward the measured distance each
@@ -123,6 +142,14 @@ public class StickmanScript : MonoBehaviour
 		// Turned sideways before the force is applied, which shows the knocked-away pose.
 		tr.rotation = Quaternion.Euler(0f, 90f, 0f);
 		PlayerScript.scr.AddForceMemeber(GetComponent<CrowdMember>(), Random.Range(3f, 6f), Random.Range(-8f, 8f), 10f, 10f);
+	}
+
+	public static void Fusion()
+	{
+		for (int i = 0; i < PlayerScript.scr.stickmans.Count; i++)
+		{
+			PlayerScript.scr.stickmans[i].MoveFusion();
+		}
 	}
 
 	public Vector3 GetPosition()

@@ -361,5 +361,43 @@ namespace StandardAssets {
 			}
 
 		}
+
+		public Color GetColor () {
+			return uiColor.GetColor ();
+		}
+
+		DataBlock[] GetIcons (GameObject[] objs) {
+			var blocks = new DataBlock[objs.Length];
+			for (var i = 0; i < objs.Length; i++) {
+				blocks[i] = objs[i].GetComponent<DataBlock> ();
+			}
+			return blocks;
+		}
+
+		// Gloss parts of each background entry's parent: child 1 is the shiny object, the parent's
+		// own Image the background and child 0's Image the blur.
+		GameObject[] GetVFXGlossShinyObjects () {
+			var objs = new GameObject[background.Length];
+			for (var i = 0; i < background.Length; i++) {
+				objs[i] = background[i].transform.parent.GetChild (1).gameObject;
+			}
+			return objs;
+		}
+
+		Image[] GetVFXGlossBackgroundImages () {
+			var images = new Image[background.Length];
+			for (var i = 0; i < background.Length; i++) {
+				images[i] = background[i].transform.parent.GetComponent<Image> ();
+			}
+			return images;
+		}
+
+		Image[] GetVFXGlossBlurImages () {
+			var images = new Image[background.Length];
+			for (var i = 0; i < background.Length; i++) {
+				images[i] = background[i].transform.parent.GetChild (0).GetComponent<Image> ();
+			}
+			return images;
+		}
 	}
 }

@@ -34,6 +34,7 @@ namespace StandardAssets {
 				GetChildren(canvas.transform);
 
 			}
+			GameObjects.levelInterface = level;
 
 		}
 		

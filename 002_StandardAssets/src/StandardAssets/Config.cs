@@ -5,8 +5,8 @@ using UnityEngine.Rendering;
 namespace StandardAssets
 {
     /// <summary>
-    /// Static settings shared across scenes; the fields have no initializers here, so they hold
-    /// default values until something assigns them.
+    /// Static settings shared across scenes; apart from DesignVersion.backgroundColor the fields
+    /// have no initializers here, so they hold default values until something assigns them.
     /// </summary>
     public class Config
     {
@@ -122,7 +122,7 @@ namespace StandardAssets
             public static bool animationPopupListActive;
             public static AnimationStyle animationStyle;
 
-            public static BackgroundColor backgroundColor;
+            public static BackgroundColor backgroundColor = new BackgroundColor();
             public static bool textShadow;
             public static float buttonScaling;
             public static float sideScaling;

@@ -30,5 +30,28 @@ namespace StandardAssets
         {
             CheckOutcome();
         }
+
+        /// <summary>
+        /// Shows the bar variant of the design and writes the outcome's text into every end bar
+        /// text.
+        /// </summary>
+        void CheckOutcome()
+        {
+            var design = Config.DesignVersion.uiEndPanelDesign;
+            round.SetActive(design == UIEndPanelDesign.Round);
+            bar.SetActive(design == UIEndPanelDesign.Bar);
+            without.SetActive(design == UIEndPanelDesign.Without);
+
+            string text;
+            if (endOutcome == EndOutcome.Win)
+                text = Config.GameSettings.EndPanel.endBarTextWin;
+            else if (endOutcome == EndOutcome.Lose)
+                text = Config.GameSettings.EndPanel.endBarTextLose;
+            else
+                text = Config.GameSettings.EndPanel.endBarTextBonus;
+
+            foreach (var item in endBarText)
+                item.text = text;
+        }
     }
 }

@@ -18,5 +18,12 @@ namespace StandardAssets
         {
             Init();
         }
+        void Init()
+        {
+            bool isMono = Config.DesignVersion.uiColorDesign == UIColorDesign.Mono;
+            mono.SetActive(isMono);
+            inner.SetActive(!isMono);
+            outer.SetActive(!isMono);
+        }
     }
 }

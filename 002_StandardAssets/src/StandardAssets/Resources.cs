@@ -25,6 +25,7 @@ namespace StandardAssets {
 			// replace it.
 			if (!Application.isPlaying)
 				return;
+			Init ();
 			if (scr == null)
 				scr = this;
 		}
@@ -34,7 +35,7 @@ namespace StandardAssets {
 		public void Init () {
 			// Channels are divided by 256, not 255, so 255 maps to about 0.996 rather than a full
 			// 1. The palette is a static array filled here, so GetColors only works after some
-			// instance has run Init, which in this file happens only from OnValidate.
+			// instance has run Init, from Awake in play or from OnValidate in the editor.
 			colors = new Color[] {
 				new Color (193f / 256f, 3f / 256f, 19f / 256f),
 				new Color (44f / 256f, 71f / 256f, 130f / 256f),

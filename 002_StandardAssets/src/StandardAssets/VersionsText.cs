@@ -16,5 +16,9 @@ namespace StandardAssets
         {
             Init();
         }
+        void Init()
+        {
+            GetComponent<Text>().text = GameSettings.version;
+        }
     }
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace StandardAssets
 {
@@ -12,6 +13,9 @@ namespace StandardAssets
         public bool startAnimate;
 
         private float scalar;
+
+        public Image blurImage;
+        public GameObject shinyObj;
 
         private void Start()
         {

@@ -1,0 +1,4 @@
+public static class ShopMenu
+{
+	public static string selected;
+}

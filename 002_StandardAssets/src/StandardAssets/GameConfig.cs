@@ -1,0 +1,5 @@
+namespace StandardAssets {
+	public static class GameConfig {
+		public static int levelCount = 30;
+	}
+}

@@ -1,0 +1,5 @@
+namespace StandardAssets {
+	public static class GameSettings {
+		public static string version = "1.0";
+	}
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+
+namespace StandardAssets {
+	/// <summary>
+	/// The UI panels of the game; one is current at a time.
+	/// </summary>
+	public class Scene {
+		public static Scene settings = new Scene ();
+		public static Scene menu = new Scene ();
+		public static Scene game = new Scene ();
+		public static Scene shop = new Scene ();
+		public static Scene worldMap = new Scene ();
+
+		public static Scene current;
+		public static bool hasWon;
+		public static Panels scr;
+
+		/// <summary>
+		/// Hides the current panel and shows the panel of scene; the transition is not animated.
+		/// </summary>
+		public static void ChangeScene (Scene scene, Transition transition) {
+			if (current != null)
+				Panel (current).SetActive (false);
+			current = scene;
+			Panel (scene).SetActive (true);
+
+			GameObject Panel (Scene s) {
+				return s == settings ? scr.settings :
+					s == menu ? scr.menu :
+					s == game ? scr.game :
+					s == shop ? scr.shop :
+					scr.worldMap;
+			}
+		}
+
+		public class Panels : MonoBehaviour {
+			public GameObject settings;
+			public GameObject menu;
+			public GameObject game;
+			public GameObject shop;
+			public GameObject worldMap;
+
+			void Awake () {
+				Scene.scr = this;
+			}
+		}
+	}
+}
