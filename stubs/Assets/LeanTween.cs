@@ -7,12 +7,7 @@ using UnityEngine;
 
 public enum LeanTweenType
 {
-    notUsed, linear,
-    easeInQuad, easeOutQuad, easeInOutQuad,
-    easeInCubic, easeOutCubic, easeInOutCubic,
-    easeInQuint, easeOutQuint,
-    easeInSine, easeOutSine, easeInOutSine,
-    easeOutBounce
+    linear, easeOutQuad, easeInQuint, easeOutSine, easeOutBounce
 }
 
 /// <summary>A path through its points in order (Catmull-Rom), ending exactly on the last point.</summary>
@@ -217,21 +212,12 @@ public static class LeanTween
 
     internal static float Ease(LeanTweenType type, float t)
     {
-        const float PI = MathF.PI;
         float u = 1f - t;
         switch (type)
         {
-            case LeanTweenType.easeInQuad: return t * t;
             case LeanTweenType.easeOutQuad: return 1f - u * u;
-            case LeanTweenType.easeInOutQuad: return t < 0.5f ? 2f * t * t : 1f - 2f * u * u;
-            case LeanTweenType.easeInCubic: return t * t * t;
-            case LeanTweenType.easeOutCubic: return 1f - u * u * u;
-            case LeanTweenType.easeInOutCubic: return t < 0.5f ? 4f * t * t * t : 1f - 4f * u * u * u;
             case LeanTweenType.easeInQuint: return t * t * t * t * t;
-            case LeanTweenType.easeOutQuint: return 1f - u * u * u * u * u;
-            case LeanTweenType.easeInSine: return 1f - MathF.Cos(t * PI / 2f);
-            case LeanTweenType.easeOutSine: return MathF.Sin(t * PI / 2f);
-            case LeanTweenType.easeInOutSine: return (1f - MathF.Cos(t * PI)) / 2f;
+            case LeanTweenType.easeOutSine: return MathF.Sin(t * MathF.PI / 2f);
             case LeanTweenType.easeOutBounce:
                 // Four falling arcs of shrinking height, each a parabola touching 1.
                 if (t < 1f / 2.75f) return 7.5625f * t * t;

@@ -47,7 +47,6 @@ public class Renderer : Component
     Material[] mats = new Material[0];
     public bool enabled { get; set; } = true;
     public Material[] materials { get => (Material[])mats.Clone(); set => mats = (Material[])(value ?? new Material[0]).Clone(); }
-    public Material[] sharedMaterials { get => materials; set => materials = value; }
     public Material sharedMaterial
     {
         get => mats.Length > 0 ? mats[0] : null;
@@ -80,7 +79,6 @@ public class Animator : Behaviour
     public string playedState { get; private set; }
     public void SetBool(string name, bool value) => parameters[name] = value;
     public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
-    public void SetTrigger(string name) => parameters[name] = true;
     public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity) => playedState = stateName;
 }
 

@@ -15,7 +15,6 @@ public static class Time
     public static float deltaTime => inFixed ? fixedDt : dt;
     public static float unscaledDeltaTime => udt;
     public static float time => (float)(inFixed ? fixedTimeD : timeD);
-    public static float unscaledTime => (float)unscaledD;
     public static float realtimeSinceStartup => (float)unscaledD;
     public static float fixedDeltaTime { get => fixedDt; set => fixedDt = Math.Max(value, 0.0001f); }
     public static float timeScale { get => scale; set => scale = Math.Max(value, 0f); }
@@ -48,11 +47,8 @@ public static class Input
 {
     internal static readonly HashSet<int> pendingMouse = new(), mouse = new();
     internal static readonly HashSet<KeyCode> pendingKeys = new(), keys = new();
-    public static Vector3 mousePosition { get; internal set; }
     public static bool GetMouseButtonDown(int button) => mouse.Contains(button);
-    public static bool GetMouseButton(int button) => mouse.Contains(button);
     public static bool GetKeyDown(KeyCode key) => keys.Contains(key);
-    public static bool GetKey(KeyCode key) => keys.Contains(key);
 
     internal static void BeginFrame()
     {
@@ -60,7 +56,7 @@ public static class Input
         keys.UnionWith(pendingKeys); pendingKeys.Clear();
     }
     internal static void EndFrame() { mouse.Clear(); keys.Clear(); }
-    internal static void Clear() { EndFrame(); pendingMouse.Clear(); pendingKeys.Clear(); mousePosition = Vector3.zero; }
+    internal static void Clear() { EndFrame(); pendingMouse.Clear(); pendingKeys.Clear(); }
 }
 
 // Kept in memory only.
@@ -68,13 +64,10 @@ public static class PlayerPrefs
 {
     static readonly Dictionary<string, object> values = new();
     public static void SetInt(string key, int value) => values[key] = value;
-    public static void SetFloat(string key, float value) => values[key] = value;
     public static void SetString(string key, string value) => values[key] = value;
     public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-    public static float GetFloat(string key, float defaultValue = 0f) => values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
     public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
     public static bool HasKey(string key) => values.ContainsKey(key);
-    public static void DeleteKey(string key) => values.Remove(key);
     public static void DeleteAll() => values.Clear();
     public static void Save() { }
 }
@@ -101,11 +94,9 @@ public static class Application
 public static class Debug
 {
     public static void Log(object message) => Console.WriteLine(message);
-    public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
     public static void LogError(object message) => Console.WriteLine("Error: " + message);
     public static void LogException(Exception e) => Console.WriteLine("Exception: " + e);
     public static void DrawRay(Vector3 start, Vector3 dir, Color color = default, float duration = 0f, bool depthTest = true) { }
-    public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0f, bool depthTest = true) { }
 }
 
 public static class Screen

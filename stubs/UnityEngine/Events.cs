@@ -13,7 +13,5 @@ public class UnityEvent
 {
     UnityAction calls;
     public void AddListener(UnityAction call) => calls += call;
-    public void RemoveListener(UnityAction call) => calls -= call;
-    public void RemoveAllListeners() => calls = null;
     public void Invoke() => calls?.Invoke();
 }

@@ -20,18 +20,12 @@ public static class Mathf
     public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
     public static float LerpUnclamped(float a, float b, float t) => a + (b - a) * t;
     public static float InverseLerp(float a, float b, float v) => a != b ? Clamp01((v - a) / (b - a)) : 0f;
-    public static float Sign(float f) => f >= 0f ? 1f : -1f;
     public static float Sqrt(float f) => (float)Math.Sqrt(f);
     public static float Pow(float f, float p) => (float)Math.Pow(f, p);
     public static float Sin(float f) => (float)Math.Sin(f);
     public static float Cos(float f) => (float)Math.Cos(f);
     public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
-    public static float Floor(float f) => (float)Math.Floor(f);
     public static float Round(float f) => (float)Math.Round(f);
-    public static int FloorToInt(float f) => (int)Math.Floor(f);
-    public static int CeilToInt(float f) => (int)Math.Ceiling(f);
-    public static int RoundToInt(float f) => (int)Math.Round(f);
-    public static bool Approximately(float a, float b) => Abs(b - a) < Max(1e-6f * Max(Abs(a), Abs(b)), float.Epsilon * 8f);
     internal static string F(string fmt, params object[] a) => string.Format(CultureInfo.InvariantCulture, fmt, a);
 }
 
@@ -212,7 +206,6 @@ public struct Rect
     public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
     public Vector2 position => new(x, y);
     public Vector2 size => new(width, height);
-    public Vector2 center => new(x + width / 2f, y + height / 2f);
     public static bool operator ==(Rect p, Rect q) => p.Equals(q);
     public static bool operator !=(Rect p, Rect q) => !p.Equals(q);
     public override bool Equals(object obj) => obj is Rect o && x.Equals(o.x) && y.Equals(o.y) && width.Equals(o.width) && height.Equals(o.height);

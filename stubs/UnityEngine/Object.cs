@@ -15,7 +15,6 @@ public class Object
 
     public virtual string name { get => objName; set => objName = value; }
     internal virtual bool Alive => !destroyed;
-    public int GetInstanceID() => id;
 
     // A destroyed object (or a component of a destroyed GameObject) equals null, as in Unity.
     public static implicit operator bool(Object o) => o is not null && o.Alive;
@@ -33,7 +32,6 @@ public class Object
     internal virtual Object CloneAsset() { var c = (Object)MemberwiseClone(); c.destroyed = false; return c; }
 
     public static void Destroy(Object obj) => World.Destroy(obj);
-    public static void DestroyImmediate(Object obj) { if (obj is not null) World.DestroyNow(obj); }
     public static void DontDestroyOnLoad(Object target)
     {
         GameObject g = target as GameObject ?? (target as Component)?.gameObject;
@@ -79,7 +77,6 @@ public class Behaviour : Component
         get => enabledField;
         set { if (enabledField == value) return; enabledField = value; World.Refresh(this); }
     }
-    public bool isActiveAndEnabled => live;
 }
 
 public class MonoBehaviour : Behaviour

@@ -12,15 +12,12 @@ public struct Scene
     internal Scene(int buildIndex, string name) { this.buildIndex = buildIndex; this.name = name; }
     public int buildIndex { get; }
     public string name { get; }
-    public bool isLoaded => true;
-    public bool IsValid() => true;
 }
 
 public static class SceneManager
 {
     static Scene active = Named(0);
     public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
-    public static int sceneCount => 1;
     public static Scene GetActiveScene() => active;
 
     // Names come from StandIn.SceneNames; a name not in that list gets build index -1.

@@ -14,7 +14,6 @@ public static class StandIn
     public static readonly List<Exception> Errors = new();
     // Scene names by build index, for SceneManager.LoadScene(string) and Scene.name.
     public static string[] SceneNames { get; set; }
-    public static Vector3 MousePosition { get => Input.mousePosition; set => Input.mousePosition = value; }
 
     // One frame in Unity's order: Starts, FixedUpdate steps, Update, coroutines, LateUpdate,
     // destroys; then the frame's input is cleared.

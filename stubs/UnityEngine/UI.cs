@@ -41,7 +41,5 @@ public class Text : MaskableGraphic
 [StandInCopyAll]
 public class ScrollRect : MonoBehaviour
 {
-    public RectTransform content { get; set; }
-    public bool horizontal { get; set; } = true;
     public bool vertical { get; set; } = true;
 }
