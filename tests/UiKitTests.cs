@@ -21,7 +21,7 @@ public class UiKitTests
 		StandIn.Reset();
 		Resources.scr = null; Fade.scr = null; GameScript.scr = null; StaticObjects.scr = null;
 		CanvasChecker.scr = null; DeveloperOnly.scr = null; GameManager.scr = null;
-		Scene.scr = null; Scene.current = null; Scene.hasWon = false;
+		Scene.scr = null; Scene.hasWon = false;
 		StaticData.maxInterstitial = Initialize.hapticReady = false;
 		typeof(Initialize).GetField("scriptExists", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		Data.level = 0;
@@ -89,16 +89,21 @@ public class UiKitTests
 		settings.SetActive(false);
 		map.SetActive(false);
 		var panels = new GameObject("Panels").AddComponent<Scene.Panels>();
-		(panels.settings, panels.menu, panels.worldMap) = (checker.settings, checker.menu, checker.map);
-		Scene.current = Scene.menu;
+		(panels.settings, panels.menu, panels.game, panels.worldMap) = (checker.settings, checker.menu, checker.game, checker.map);
 		var statics = new GameObject("StaticObjects").AddComponent<StaticObjects>();
+		Assert.Same(Scene.menu, Scene.current);
 
-		statics.OpenSettings();
-		Assert.True(settings.activeSelf);
 		// Menu pressed in the menu goes on to the map.
 		statics.OpenMenu();
 		Assert.False(menu.activeSelf);
 		Assert.True(map.activeSelf);
+		Assert.Same(Scene.worldMap, Scene.current);
+		// Settings shown over it becomes current, so the next press hides it.
+		statics.OpenSettings();
+		Assert.True(settings.activeSelf);
+		Assert.Same(Scene.settings, Scene.current);
+		statics.OpenSettings();
+		Assert.False(settings.activeSelf);
 		Assert.Same(Scene.worldMap, Scene.current);
 	}
 
@@ -249,10 +254,12 @@ public class UiKitTests
 	{
 		Data.level = 3;
 		GameObjects.levelInterface = new GameObject("Level");
-		Scene.current = Scene.game;
+		var panels = new GameObject("Panels").AddComponent<Scene.Panels>();
+		(panels.game, panels.worldMap) = (new GameObject("Game"), new GameObject("Map"));
+		panels.worldMap.SetActive(false);
 		var inGame = Label<LevelText>();
 		StandIn.Frame();
-		Scene.current = Scene.worldMap;
+		panels.worldMap.SetActive(true);
 		var onMap = Label<LevelText>();
 		StandIn.Frame();
 

@@ -11,9 +11,15 @@ namespace StandardAssets {
 		public static Scene shop = new Scene ();
 		public static Scene worldMap = new Scene ();
 
-		public static Scene current;
 		public static bool hasWon;
 		public static Panels scr;
+
+		/// <summary>
+		/// The scene whose panel shows, overlays before the scenes under them, so a panel that
+		/// is shown directly becomes current too; none without panels.
+		/// </summary>
+		public static Scene current =>
+			scr == null ? null : System.Array.Find (new[] { settings, shop, worldMap, menu, game }, s => Panel (s) != null && Panel (s).activeInHierarchy);
 
 		/// <summary>
 		/// Hides the current panel and shows the panel of scene; the transition is not animated.
@@ -21,16 +27,15 @@ namespace StandardAssets {
 		public static void ChangeScene (Scene scene, Transition transition) {
 			if (current != null)
 				Panel (current).SetActive (false);
-			current = scene;
 			Panel (scene).SetActive (true);
+		}
 
-			GameObject Panel (Scene s) {
-				return s == settings ? scr.settings :
-					s == menu ? scr.menu :
-					s == game ? scr.game :
-					s == shop ? scr.shop :
-					scr.worldMap;
-			}
+		static GameObject Panel (Scene s) {
+			return s == settings ? scr.settings :
+				s == menu ? scr.menu :
+				s == game ? scr.game :
+				s == shop ? scr.shop :
+				scr.worldMap;
 		}
 
 		public class Panels : MonoBehaviour {
