@@ -122,13 +122,14 @@ public class CrowdGameTests
 	{
 		PlayerPrefs.SetInt("OnceTut", 1);
 		var player = Crowd(2);
-		player.cg.gpNo = 2;
 		var gm = new GameObject("GameManager").AddComponent<GameManager>();
 
 		gm.Spawn(Stickman(StandIn.Prefab("Stickman")).gameObject);
 		Assert.Equal(3, player.stickmans.Count);
 		Assert.False(StandIn.IsPrefab(player.stickmans[2].gameObject));
+		StandIn.Frame();
 
+		// No member ran Init, and gpNo is 0: the members take the spline to the merge point.
 		gm.Spawn();
 		Assert.DoesNotContain(player.stickmans, s => LeanTween.isTweening(s.gameObject));
 		gm.Spawn();
@@ -242,9 +243,8 @@ public class CrowdGameTests
 		var (a, b, c) = (player.stickmans[0], player.stickmans[1], player.stickmans[2]);
 		group.listAll.AddRange(player.stickmans);
 		group.gpNo = 3;
-		a.Init();
+		// Only b dropped in through Init; a and c are the prefab's own members.
 		b.Init();
-		c.Init();
 
 		a.SendMessage("OnTriggerEnter", b.GetComponent<BoxCollider>());
 		Assert.Same(a.transform, b.transform.parent);

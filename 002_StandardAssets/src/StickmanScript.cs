@@ -68,6 +68,7 @@ public class StickmanScript : MonoBehaviour
 	private void Start()
 	{
 		player = PlayerScript.scr;
+		myGroup = player.cg.GetComponent<GroupScript>();
 	}
 
 	private void Update()
