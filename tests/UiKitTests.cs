@@ -291,7 +291,6 @@ public class UiKitTests
 	{
 		Config.DesignVersion.uiEndPanelDesign = UIEndPanelDesign.Bar;
 		Config.DesignVersion.uiColorDesign = UIColorDesign.Mono;
-		Config.GameSettings.EndPanel.endBarTextWin = "Cleared";
 		var version = Label<VersionsText>();
 		var start = new GameObject("Start").AddComponent<StartCondition>();
 		start.image = new GameObject("Cover").AddComponent<Image>();
@@ -306,8 +305,41 @@ public class UiKitTests
 		Assert.Equal(GameSettings.version, version.text);
 		Assert.Equal(Color.black, start.image.color);
 		Assert.Equal(new[] { false, true, false }, new[] { design.round.activeSelf, design.bar.activeSelf, design.without.activeSelf });
-		Assert.Equal("Cleared", design.endBarText[0].text);
 		Assert.Equal(new[] { true, false, false }, new[] { levelBar.mono.activeSelf, levelBar.inner.activeSelf, levelBar.outer.activeSelf });
+	}
+
+	[Fact]
+	public void EndBarShowsItsOutcomeTextAndTheLevelAfterAWinAndTheNextAfterALoss()
+	{
+		Data.level = 3;
+		var game = new GameObject("UIGame");
+		Child(game, "HudLevel").SetActive(false);
+		Awake<CanvasChecker>("Canvases", c => c.canvases = new[] { game });
+		new GameObject("Panels").AddComponent<Scene.Panels>().game = game;
+		var gs = MakeGameScript();
+		(Text label, Text outcome) EndBar(GameObject panel, EndOutcome outcome)
+		{
+			var bar = Child(panel, "EndBar");
+			var design = bar.AddComponent<LevelBarDesign>();
+			design.endOutcome = outcome;
+			(design.round, design.bar, design.without) = (Child(bar, "Round"), Child(bar, "Bar"), Child(bar, "Without"));
+			design.endBarText = new[] { Child(bar, "Outcome").AddComponent<Text>() };
+			return (Label<LevelText>(bar), design.endBarText[0]);
+		}
+		var win = EndBar(gs.valtaro.winPanel, EndOutcome.Win);
+		var lose = EndBar(gs.valtaro.losePanel, EndOutcome.Lose);
+
+		gs.Option(1f);
+		StandIn.Frame();
+		Assert.Equal("lv 3", win.label.text);
+		Assert.NotEmpty(win.outcome.text);
+
+		gs.Option(0f);
+		StandIn.Frame();
+		Assert.Equal("lv 4", lose.label.text);
+		Assert.NotEmpty(lose.outcome.text);
+		Assert.NotEqual(win.outcome.text, lose.outcome.text);
+		Assert.Empty(StandIn.Errors);
 	}
 
 	[Fact]
@@ -390,7 +422,7 @@ public class UiKitTests
 	}
 
 	[Fact]
-	public void ImageFadeInWidensForLanguageAndPopsIn()
+	public void ImageFadeInWidensForLanguagePopsInAndFadesIn()
 	{
 		StaticData.language = 1;
 		var go = new GameObject("Title", typeof(RectTransform));
@@ -403,10 +435,15 @@ public class UiKitTests
 		Assert.Equal(0.5f, go.transform.localScale.x);
 
 		// 0.2 s up to 110%, then 0.4 s back.
+		var group = go.GetComponent<CanvasGroup>();
 		StandIn.Frames(12);
 		Assert.InRange(go.transform.localScale.x, 1.09f, 1.1f);
+		Assert.Equal(0.4f, group.alpha, 1e-4f);
+		Assert.False(group.interactable || group.blocksRaycasts);
 		StandIn.Frames(30);
 		Assert.Equal(1f, go.transform.localScale.x);
+		Assert.Equal(1f, group.alpha);
+		Assert.True(group.interactable && group.blocksRaycasts);
 	}
 
 	[Fact]
@@ -517,9 +554,10 @@ public class UiKitTests
 
 	static bool Lit(StagePointScript s) => s.stageON.activeSelf && !s.stageOFF.activeSelf;
 
-	static Text Label<T>() where T : Component
+	static Text Label<T>(GameObject parent = null) where T : Component
 	{
 		var text = new GameObject(typeof(T).Name).AddComponent<Text>();
+		text.transform.SetParent(parent?.transform, false);
 		text.gameObject.AddComponent<T>();
 		return text;
 	}

@@ -5,8 +5,9 @@ using UnityEngine.Rendering;
 namespace StandardAssets
 {
     /// <summary>
-    /// Static settings shared across scenes; apart from DesignVersion.backgroundColor the fields
-    /// have no initializers here, so they hold default values until something assigns them.
+    /// Static settings shared across scenes; apart from the end bar texts and
+    /// DesignVersion.backgroundColor the fields have no initializers here, so they hold default
+    /// values until something assigns them.
     /// </summary>
     public class Config
     {
@@ -65,9 +66,9 @@ namespace StandardAssets
             {
                 public static string levelName;
                 public static string levelNameBonus;
-                public static string endBarTextWin;
-                public static string endBarTextLose;
-                public static string endBarTextBonus;
+                public static string endBarTextWin = "Level complete";
+                public static string endBarTextLose = "Level failed";
+                public static string endBarTextBonus = "Bonus level";
                 public static UIColors levelEndBarColorWin;
                 public static UIColors levelEndBarColorLose;
                 public static UIColors levelEndBarColorBonus;

@@ -83,9 +83,11 @@ namespace StandardAssets {
         }
 
         /// <summary>
-        /// Exactly 1 opens the win panel; any other value opens the lose panel.
+        /// Exactly 1 opens the win panel; any other value opens the lose panel. Scene.hasWon records
+        /// which, for the end bar's level label.
         /// </summary>
         public void Option (float t) {
+            Scene.hasWon = t == 1;
             if (t == 1) {
                 if (valtaro != null && valtaro.winPanel != null)
                     valtaro.winPanel.SetActive(true);

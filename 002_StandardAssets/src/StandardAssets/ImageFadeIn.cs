@@ -16,7 +16,7 @@ namespace StandardAssets {
         {
             if(!canvasGroup)
                 canvasGroup = gameObject.AddComponent<CanvasGroup>();
-            // Nothing here raises alpha again; it stays 0 until other code changes it.
+            // LateUpdate fades it in once it is enabled.
             canvasGroup.alpha = 0f;
             canvasGroup.interactable = false;
             canvasGroup.blocksRaycasts = false;
@@ -51,10 +51,24 @@ namespace StandardAssets {
             var seq = LeanTween.sequence();
             seq.append(LeanTween.scale(gameObject, oldS * 1.1f, 0.2f).setEase(LeanTweenType.easeOutSine));
             seq.append(LeanTween.scale(gameObject, oldS, 0.4f).setEase(LeanTweenType.easeOutBounce));
+            animationStart = true;
         }
 
+        /// <summary>
+        /// Raises alpha at 2 per second, as TutorialScript fades; at full alpha the image takes
+        /// input again.
+        /// </summary>
         private void LateUpdate ()
         {
+            if (!animationStart)
+                return;
+            canvasGroup.alpha += Time.deltaTime * 2f;
+            if (canvasGroup.alpha >= 0.99f) {
+                canvasGroup.alpha = 1f;
+                canvasGroup.interactable = true;
+                canvasGroup.blocksRaycasts = true;
+                animationStart = false;
+            }
         }
     }
 }

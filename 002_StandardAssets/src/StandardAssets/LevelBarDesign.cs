@@ -14,6 +14,10 @@ namespace StandardAssets
         [Space]
         public Text[] endBarText;
 
+        void Awake()
+        {
+            GameObjects.endBar = gameObject;
+        }
         void Start()
         {
             Init();
