@@ -8,7 +8,6 @@ namespace MoreMountains.NiceVibrations
     {
         /// <summary>Stand-in addition: the last haptic asked for (null before any).</summary>
         public static HapticTypes? LastHaptic;
-        /// <summary>Stand-in addition: how many haptics were asked for.</summary>
 
         public static void Haptic(HapticTypes type)
         {
