@@ -26,6 +26,7 @@ public class MeterPart : MonoBehaviour
 	{
 		this.id = 0;
 		this.triggered = false;
+		this.mr.enabled = true;
 		MeterPart.last = 99f;
 	}
 

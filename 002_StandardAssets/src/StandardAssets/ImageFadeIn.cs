@@ -12,6 +12,8 @@ namespace StandardAssets {
 
         private bool animationStart;
 
+        private Vector3 scale;
+
         private void Awake ()
         {
             if(!canvasGroup)
@@ -20,6 +22,7 @@ namespace StandardAssets {
             canvasGroup.alpha = 0f;
             canvasGroup.interactable = false;
             canvasGroup.blocksRaycasts = false;
+            scale = transform.localScale;
             SetSize();
         }
 
@@ -44,7 +47,8 @@ namespace StandardAssets {
 
         private void OnEnable ()
         {
-            Vector3 oldS = transform.localScale;
+            // The scale from Awake, so an enable during the pop does not take a shrunk scale.
+            Vector3 oldS = scale;
             // Starting at half scale, it overshoots to 110% in 0.2 s and then settles back to the
             // original scale in 0.4 s.
             transform.localScale = oldS * 0.5f;

@@ -135,9 +135,9 @@ namespace StandardAssets {
 
         private void CheckHaptic ()
         {
-            // Readiness returns five seconds after hapticTime. hapticTime is set only in Init, so
-            // after five seconds this holds every frame.
+            // Readiness returns every five seconds, counted from hapticTime.
             if (hapticTime + 5f < Time.time) {
+                hapticTime = Time.time;
                 hapticReady = true;
             }
         }

@@ -11,9 +11,11 @@ namespace StandardAssets
         void OnValidate()
         {
             // Fields set by hand in the Inspector are kept; lookups run only when one of them is
-            // unassigned.
+            // unassigned, and the version label is refreshed either way.
             if (text == null || image == null)
                 Init();
+            else
+                SetVersion();
         }
         void Start()
         {

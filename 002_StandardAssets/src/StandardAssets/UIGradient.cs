@@ -72,9 +72,10 @@ namespace StandardAssets
 
         private void SetColor()
         {
-            // One pixel wide is enough because the colour only varies vertically; a new texture is
-            // made on every refresh.
-            backgroundTexture = new Texture2D(1, qualitySize) { wrapMode = TextureWrapMode.Mirror };
+            // One pixel wide is enough because the colour only varies vertically; the texture is
+            // made once and repainted on every refresh.
+            if (!backgroundTexture)
+                backgroundTexture = new Texture2D(1, qualitySize) { wrapMode = TextureWrapMode.Mirror };
 
             for (var i = 0; i < qualitySize; i++)
             {
