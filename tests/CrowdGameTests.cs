@@ -122,6 +122,7 @@ public class CrowdGameTests
 	{
 		PlayerPrefs.SetInt("OnceTut", 1);
 		var player = Crowd(2);
+		player.tr.position = new Vector3(0f, 0f, 50f);
 		var gm = new GameObject("GameManager").AddComponent<GameManager>();
 
 		gm.Spawn(Stickman(StandIn.Prefab("Stickman")).gameObject);
@@ -134,6 +135,9 @@ public class CrowdGameTests
 		Assert.DoesNotContain(player.stickmans, s => LeanTween.isTweening(s.gameObject));
 		gm.Spawn();
 		Assert.All(player.stickmans, s => Assert.True(LeanTween.isTweening(s.gameObject)));
+		// The crowd's own members merge at their parent's origin, where the crowd is.
+		StandIn.Frames(30);
+		Assert.All(player.stickmans.Take(2), s => Assert.InRange(s.transform.position.z, 49f, 51f));
 	}
 
 	[Fact]
@@ -181,6 +185,11 @@ public class CrowdGameTests
 		StandIn.Frame(0.02f);
 		Assert.Equal(z, player.tr.position.z);
 		Assert.All(player.stickmans, s => Assert.Equal((StickmanScript.State.Idle, 0f), (s.state, s.porKlon)));
+
+		// Two members on one spot stand as one.
+		player.stickmans[1].transform.position = player.stickmans[0].transform.position;
+		StandIn.Frame(0.02f);
+		Assert.Equal(z, player.tr.position.z);
 		Assert.Empty(StandIn.Errors);
 	}
 
@@ -213,16 +222,23 @@ public class CrowdGameTests
 		member.Init();
 		Assert.Equal(0.65f + 2f + 100f, member.transform.localPosition.y, 1e-4f);
 		Assert.True(LeanTween.isTweening(member.gameObject));
+		// It lands 3 to the side of the player and lives.
+		player.tr.position = new Vector3(3f, 0f, 0f);
+		StandIn.Frames(240);
+		Assert.Equal(0.65f, member.transform.localPosition.y, 1e-3f);
+		Assert.True(member.alive);
+		Assert.Equal(1, group.gpNo);
 
+		member.Init();
 		player.tr.position = member.transform.position;
 		var log = new StringWriter();
 		var console = System.Console.Out;
 		System.Console.SetOut(log);
-		try { StandIn.Frame(); }
+		try { StandIn.Frames(5); }
 		finally { System.Console.SetOut(console); }
 
 		Assert.Empty(StandIn.Errors);
-		Assert.Contains("Event: Death", log.ToString());
+		Assert.Single(log.ToString().Split('\n'), l => l.Contains("Event: Death"));
 		Assert.DoesNotContain(member, group.listAll);
 		Assert.Equal(0, group.gpNo);
 		Assert.False(member.GetComponent<BoxCollider>().enabled);
@@ -295,9 +311,11 @@ public class CrowdGameTests
 		wall.SendMessage("OnTriggerEnter", new GameObject("Enemy").AddComponent<BoxCollider>());
 		Assert.All(rbs, rb => Assert.False(rb.useGravity));
 
-		wall.SendMessage("OnTriggerEnter", PlayerCollider());
-		// 2000..3000 towards child 0 (+z) over one 0.02 s step, mass 1.
-		Assert.All(rbs, rb => Assert.True(rb.useGravity && rb.velocity.z >= 40f && rb.velocity.z <= 60f));
+		var body = PlayerCollider();
+		body.transform.position = new Vector3(0f, 0f, -2f);
+		wall.SendMessage("OnTriggerEnter", body);
+		// 2000..3000 towards the player (-z), not child 0 (+z), over one 0.02 s step, mass 1.
+		Assert.All(rbs, rb => Assert.True(rb.useGravity && rb.velocity.z <= -40f && rb.velocity.z >= -60f));
 		Assert.True(pieces.GetComponent<BoxCollider>().isTrigger);
 
 		rbs[1].transform.localPosition = new Vector3(7f, -3f, 2f);
@@ -379,6 +397,9 @@ public class CrowdGameTests
 		ground.matGround = ground.gameObject.AddComponent<MeshRenderer>();
 		var part = StandIn.Prefab("MeterPart");
 		part.AddComponent<MeterPart>().mr = part.AddComponent<MeshRenderer>();
+		var chimney = new GameObject("Chimney").AddComponent<Chimney>();
+		new GameObject("Box").AddComponent<MeshRenderer>().transform.SetParent(chimney.transform, false);
+		new GameObject("End").AddComponent<EndScript>().chimneyRb = chimney;
 		var meterObject = new GameObject("Meter");
 		meterObject.transform.position = new Vector3(0f, 0.5f, 0f);
 		var meter = meterObject.AddComponent<MeterScript>();
@@ -398,6 +419,10 @@ public class CrowdGameTests
 		Assert.Equal("x3", meter.txtMul.text);
 		Assert.Equal(C.firstMeter + C.distMeter + 0.5f, meter.txtMul.transform.position.z);
 		Assert.Same(meter.mat[1], ground.matGround.material);
+		// The chimney's box takes that part's material, and stays one box frame after frame.
+		StandIn.Frames(3);
+		Assert.Single(Object.FindObjectsOfType<MeshRenderer>(), r => r.name.StartsWith("Box"));
+		Assert.Same(meter.mat[1], chimney.box.GetComponent<MeshRenderer>().sharedMaterial);
 	}
 
 	[Fact]

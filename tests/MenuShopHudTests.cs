@@ -230,6 +230,10 @@ public class MenuShopHudTests
 		Assert.NotNull(MMVibrationManager.LastHaptic);
 		Assert.False(shop.confetti.isPlaying);
 		Assert.Equal(1, PlayerPrefs.GetInt("skinRed"));
+		// Only the burst of the claim with music on plays the coin sound.
+		Assert.Equal(2, shop.trCoin.GetComponentsInChildren<ParticleSystem>().Length);
+		Assert.Single(shop.trCoin.GetComponentsInChildren<SoundParticleSFX>());
+		Assert.Null(UnityEngine.Resources.Load<ParticleSystem>("CoinParticleSound").GetComponent<SoundParticleSFX>());
 	}
 
 	[Fact]
@@ -302,6 +306,13 @@ public class MenuShopHudTests
 		Assert.True(tutorial.shootDone);
 		StandIn.Frames(40);
 		Assert.True(fade.alpha <= 0.01f);
+		tutorial.StartTutorial(TutorialScript.Tutorial.Drag);
+		StandIn.Frame();
+		Assert.False(tutorial.animFinger.enabled);
+		tutorial.StartTutorial(TutorialScript.Tutorial.DragLR);
+		StandIn.Frame();
+		Assert.Equal("MOVE LEFT AND RIGHT\nTO AVOID OBSTACLES", tutorial.txt.text);
+		Assert.True(tutorial.animFinger.enabled);
 
 		var mover = Make<MoveTo>();
 		mover.b = new Vector3(1f, 2f, 3f);

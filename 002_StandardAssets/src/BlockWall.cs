@@ -22,8 +22,8 @@ public class BlockWall : MonoBehaviour
 	{
 		if (other.tag == "Player")
 		{
-			// Passes child 0, so force direction runs from the wall root toward its first child.
-			this.Explode(base.transform.GetChild(0));
+			// Force direction runs from the wall root toward the player.
+			this.Explode(other.transform);
 		}
 	}
 
@@ -41,7 +41,6 @@ public class BlockWall : MonoBehaviour
 		for (int i = 0; i < this.rbs.Length; i++)
 		{
 			this.rbs[i].useGravity = true;
-			// Zero when child 0 sits at the root's position, so no push is applied.
 			Vector3 normalized = (other.position - base.gameObject.transform.position).normalized;
 			// ForceMode.Force of 2000–3000 is applied once, over a single physics step.
 			this.rbs[i].AddForceAtPosition(normalized * UnityEngine.Random.Range(2000f, 3000f), other.position, ForceMode.Force);

@@ -54,9 +54,11 @@ public class MeterScript : MonoBehaviour
 				if (MeterScript.end != null && MeterScript.end.chimneyRb != null)
 				{
 					MeterScript.end.chimneyRb.FindMyBox();
-					// Swaps box for a new copy at trBox, and each frame that reaches this makes
-					// another copy.
+					// Swaps box for a new copy at trBox and destroys the one before, so one box
+					// stays.
+					GameObject oldBox = MeterScript.end.chimneyRb.box;
 					MeterScript.end.chimneyRb.box = UnityEngine.Object.Instantiate<GameObject>(MeterScript.end.chimneyRb.box, MeterScript.end.chimneyRb.trBox.position, MeterScript.end.chimneyRb.box.transform.rotation);
+					UnityEngine.Object.Destroy(oldBox);
 					try
 					{
 						MeterScript.end.chimneyRb.box.GetComponentInChildren<MeshRenderer>().sharedMaterial = this.mat[i];

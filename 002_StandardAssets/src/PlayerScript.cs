@@ -52,8 +52,7 @@ public class PlayerScript : MonoBehaviour
 
 	/// <summary>
 	/// With two or more stickmans, v3 is pulled toward a point 0.1 left in x. Each pair adds a step
-	/// of its z gap divided by GetMaxRand, so big crowds drift further. If all stickmans share one
-	/// spot, the divisor is zero.
+	/// of its z gap divided by GetMaxRand, so big crowds drift further.
 	/// </summary>
 	private void SetRotation()
 	{
@@ -64,6 +63,11 @@ public class PlayerScript : MonoBehaviour
 		}
 		this.GetStickmanPoitionsX();
 		this.GetStickmanPoitionsZ();
+		// Stickmans that all share one spot act as one, as a single stickman does.
+		if (this.GetMaxRand() == 0f)
+		{
+			return;
+		}
 		Debug.DrawRay(new Vector3(this.minX, 1f, 0f), Vector3.up, Color.white);
 		Debug.DrawRay(new Vector3(this.maxX, 1f, 0f), Vector3.up, Color.white);
 		Debug.DrawRay(new Vector3(0f, 1f, this.minZ), Vector3.up, Color.white);

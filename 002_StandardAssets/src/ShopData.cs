@@ -85,15 +85,17 @@ public class ShopData : MonoBehaviour
 		else
 		{
 			coinPrefab = Resources.Load<ParticleSystem>("CoinParticleSound");
-			// This adds a component to the loaded prefab asset itself, so each claim with music on
-			// adds one more.
-			coinPrefab.gameObject.AddComponent<SoundParticleSFX>();
 		}
 		Vector3 localPosition = PathFinishScript.scr.panelShop.tr.localPosition;
 		// Writes the position onto the prefab, but 446 moves the instance back to zero under
 		// trCoin.
 		localPosition = (coinPrefab.transform.localPosition = new Vector3(localPosition.x, localPosition.y - 3f, localPosition.z));
 		ParticleSystem coinParticle = Instantiate(coinPrefab, trCoin);
+		// Only this burst plays the sound, and only with music on.
+		if (GetData.db.music)
+		{
+			coinParticle.gameObject.AddComponent<SoundParticleSFX>();
+		}
 		ParticleSystem.MainModule main = coinParticle.main;
 		main.scalingMode = ParticleSystemScalingMode.Shape;
 		coinParticle.transform.localPosition = new Vector3(0f, 0f, 0f);

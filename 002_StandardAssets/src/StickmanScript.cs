@@ -60,8 +60,7 @@ public class StickmanScript : MonoBehaviour
 		anim = GetComponentInChildren<Animator>();
 		startPos = tr.localPosition;
 		startRot = tr.localRotation;
-		// Starting catch radius; CheckPlayerDistance pulls it toward the measured distance each
-		// frame.
+		// Catch radius: a member closer than this to the player in XY is knocked away.
 		fReach = 0.44f;
 	}
 
@@ -114,13 +113,6 @@ public class StickmanScript : MonoBehaviour
 		{
 			Die();
 		}
-		else
-		{
-			// The radius moves halfway toward the current distance each frame, so a member that
-			// keeps its distance ends up with a radius close to it. Example: radius 0.44 and
-			// distance 1.0 give 0.72 on the next frame.
-			fReach = (fReach + distance) / 2f;
-		}
 	}
 
 	/// <summary>
@@ -129,6 +121,7 @@ public class StickmanScript : MonoBehaviour
 	/// </summary>
 	private void Die()
 	{
+		alive = false;
 		GameManager.CustomEvent("Death");
 		LeanTween.cancel(gameObject);
 		// The member leaves the group list but is only counted down in ssm, not removed, so it can
@@ -233,14 +226,14 @@ public class StickmanScript : MonoBehaviour
 		Quaternion localRotation = tr.localRotation;
 		tr.localPosition = new Vector3(0f, 0f, 0f);
 		tr.localRotation = Quaternion.Euler(0f, 0f, 0f);
-		Vector3 targetPosition = tr.localPosition;
+		Vector3 targetPosition = tr.position;
 		Vector3 localEulerAngles = PlayerScript.scr.skin.transform.localEulerAngles;
 		tr.localPosition = localPosition;
 		tr.localRotation = localRotation;
 		// The arc starts from 75% of the way between the target and the current spot; a member at
 		// x 2 over a target at 0 gives offsetX of -1.5.
-		float offsetX = (targetPosition.x - localPosition.x) * 0.75f;
-		float offsetZ = (targetPosition.z - localPosition.z) * 0.75f;
+		float offsetX = (targetPosition.x - tr.position.x) * 0.75f;
+		float offsetZ = (targetPosition.z - tr.position.z) * 0.75f;
 		LTSpline spline;
 		if (Random.Range(0, 2) == 1)
 		{

@@ -102,7 +102,7 @@ public class TutorialScript : MonoBehaviour
             case TutorialScript.Tutorial.DragLR:
                 // The animation starts only on the frame the text changes, which keeps Play from
                 // restarting it every frame.
-                if (!this.txt.text.Contains("MOVE"))
+                if (!this.txt.text.Contains("LEFT"))
                 {
                     this.ChangeText("MOVE LEFT AND RIGHT\nTO AVOID OBSTACLES");
                     this.animFinger.Play("Bouge");
